@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Mideria.Utility;
 using System.Drawing;
 using System.IO;
-using Fusion.Common;
 using FontEXPRO.Properties;
 
 namespace FontEXPRO
