@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -24,21 +25,35 @@ namespace Tests
             return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
         }
 
-        /// <summary>Answers the next modal dialog with the given result.</summary>
-        public static void Answer(DialogResult result)
+        /// <summary>
+        /// Answers the next modal dialogs in turn with the given results; the list gets each
+        /// answered dialog's title.
+        /// </summary>
+        public static List<string> Answer(params DialogResult[] results)
         {
+            List<string> answered = new List<string>();
+            Form last = null;
             Timer t = new Timer();
             t.Interval = 100;
             t.Tick += delegate
             {
-                Form f = Form.ActiveForm;
-                if (f != null && f.Modal)
-                {
+                Form f = null;
+                foreach (Form open in Application.OpenForms)
+                    if (open.Modal) f = open;
+                if (f == null || f == last)
+                    return;
+                last = f;
+                answered.Add(f.Text);
+                // A file dialog takes OK only from its own button, which reads the preset name.
+                if (results[answered.Count - 1] == DialogResult.OK && f.AcceptButton != null)
+                    f.AcceptButton.PerformClick();
+                else
+                    f.DialogResult = results[answered.Count - 1];
+                if (answered.Count == results.Length)
                     t.Dispose();
-                    f.DialogResult = result;
-                }
             };
             t.Start();
+            return answered;
         }
 
         public static string Home

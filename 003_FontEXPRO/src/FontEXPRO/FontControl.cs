@@ -180,7 +180,7 @@ namespace FontEXPRO
             e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 
             Graphics g = e.Graphics;
-            g.DrawString(_PreviewText, Preview.Font, new SolidBrush(Color.Black), 5, 5);
+            g.DrawString(_PreviewText, Preview.Font, new SolidBrush(Preview.ForeColor), 5, 5);
         }
 
         public FontControl Clone()

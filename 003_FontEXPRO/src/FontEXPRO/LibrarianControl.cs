@@ -503,6 +503,7 @@ namespace FontEXPRO
                         // is skipped without being extracted.
                         continue;
                     }
+                    Directory.CreateDirectory(Path.Combine(_DownloadedFontsFolder, directoryName));
                     // this will overwrite exsiting files
                     FileStream streamWriter = File.Create(fullPath);
                     int size = 2048;
