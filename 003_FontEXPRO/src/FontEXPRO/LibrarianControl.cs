@@ -665,10 +665,11 @@ namespace FontEXPRO
                 _NodeDataLookup.Add(nodeprofile, data);
 
                 //wont be null...
+                // A font stored twice in a group is shown once.
                 SortedList<string, string> list = new SortedList<string, string>();
                 foreach (string fontPath in kvp.Value.FontList)
                 {
-                    list.Add(fontPath, fontPath);
+                    list[fontPath] = fontPath;
                 }
 
                 foreach (KeyValuePair<string, string> font in list)
@@ -968,7 +969,7 @@ namespace FontEXPRO
             {
                 case LibrarianNodeType.Folder:
                     // Change name of folder here..
-                     bDone = RenameFolder(data);
+                     bDone = RenameFolder(e.Label, data, node);
                      break;
                 case LibrarianNodeType.Profile:
                     // e.Label is null when the user ends the edit without changing the text.
@@ -987,27 +988,27 @@ namespace FontEXPRO
             if (profile == null)
                 return false;
 
-            Singleton<ProfileManager>.Instance.RenameProfile(profile, newName);
-            return true;
+            return Singleton<ProfileManager>.Instance.RenameProfile(profile, newName);
         }
 #endregion
 
-        private bool RenameFolder(LibrarianNode data)
+        private bool RenameFolder(string newName, LibrarianNode data, TreeNode node)
         {
             // First, we need to get the full path.
 
             string folderPath = Path.GetDirectoryName((string)data.RelatedObject);
 
-            string nodeText = data.Node.Text;
-            if (nodeText == null)
+            // e.Label is null when the user ends the edit without changing the text.
+            if (newName == null)
                 return false;
 
-            string folderNewPath = Path.Combine(folderPath, nodeText);
+            string folderNewPath = Path.Combine(folderPath, newName);
 
             // ok we have it now..
             try
             {
                 Directory.Move((string)data.RelatedObject, folderNewPath);
+                MoveNodePaths(node, (string)data.RelatedObject, folderNewPath);
                 data.RelatedObject = folderNewPath;
             }
             catch (Exception exp)
@@ -1016,6 +1017,21 @@ namespace FontEXPRO
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// Fonts and folders below a renamed folder hold full paths: point them at the new one.
+        /// </summary>
+        private void MoveNodePaths(TreeNode node, string oldPath, string newPath)
+        {
+            foreach (TreeNode child in node.Nodes)
+            {
+                LibrarianNode data = _NodeDataLookup[child];
+                string path = newPath + ((string)data.RelatedObject).Substring(oldPath.Length);
+                string name = data.NodeType == LibrarianNodeType.Folder ? data.Name : path;
+                _NodeDataLookup[child] = new LibrarianNode(name, data.NodeType, path, data.RelatedMenuStrip);
+                MoveNodePaths(child, oldPath, newPath);
+            }
         }
 
         private void treeView1_ItemDrag(object sender, ItemDragEventArgs e)
@@ -1130,9 +1146,9 @@ namespace FontEXPRO
 
             try
             {
-                // Without the recursive flag only an empty folder is deleted. A folder with
-                // contents raises IOException, whose message is shown, and the node stays.
-                Directory.Delete((string)data.RelatedObject);
+                // The folder goes with its contents. On failure the message is shown and the
+                // node stays.
+                Directory.Delete((string)data.RelatedObject, true);
                 _NodeDataLookup.Remove(node);
                 node.Remove();
             }
@@ -1170,10 +1186,24 @@ namespace FontEXPRO
 
         private void RenameProfileMenuItem_Click(object sender, EventArgs e)
         {
+            // AfterLabelEdit passes the new name to RenameProfile.
+            this.treeView1.SelectedNode.BeginEdit();
         }
 
         private void DeleteProfileMenuItem_Click(object sender, EventArgs e)
         {
+            TreeNode node = this.treeView1.SelectedNode;
+            LibrarianNode data = _NodeDataLookup[node];
+
+            string message = string.Format("Are you sure you want to delete group '{0}'? This will not delete its fonts.", node.Text);
+            if (MessageBox.Show(message, "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+                return;
+
+            Singleton<ProfileManager>.Instance.RemoveProfile((Profile)data.RelatedObject);
+            foreach (TreeNode font in node.Nodes)
+                _NodeDataLookup.Remove(font);
+            _NodeDataLookup.Remove(node);
+            node.Remove();
         }
 
         private void AddNewProfile()

@@ -136,7 +136,7 @@ namespace FontEXPRO
                 node.RelatedObject = fullPath;
 
                 //create new font node into this folder 
-                LibrarianControl.AddFontToControl(nodeLookup, destNode, fileName, false);
+                LibrarianControl.AddFontToControl(nodeLookup, destNode, fullPath, false);
             }
             catch (Exception x)
             {                

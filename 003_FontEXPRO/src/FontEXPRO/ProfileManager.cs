@@ -23,7 +23,11 @@ namespace FontEXPRO
         public bool RenameProfile(Profile profile, String newName)
         {
             if (string.IsNullOrEmpty(newName)) return false;
+            // The list is keyed by name, so the key follows the name; a name in use is refused.
+            if (_ProfileList.ContainsKey(newName)) return false;
+            _ProfileList.Remove(profile.Name);
             profile.Rename(newName);
+            _ProfileList.Add(newName, profile);
             Save();
             return true;
         }

@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using FontEXPRO;
+using Xunit;
+
+namespace Tests
+{
+    public class LibrarianTests
+    {
+        static string MyFonts
+        {
+            get { return Path.Combine(Ui.Home, "My Fonts"); }
+        }
+
+        /// <summary>Starts the window on My Fonts/Old holding a.ttf, and a group holding a.ttf twice.</summary>
+        static MainForm Start()
+        {
+            Ui.Reset();
+            Directory.CreateDirectory(Path.Combine(MyFonts, "Old"));
+            File.Copy(Path.Combine(Ui.WindowsFonts, "DejaVuSans.ttf"), Path.Combine(MyFonts, "Old", "a.ttf"));
+            Profile group = ProfileManager.Instance.AddProfile("Twice");
+            group.AddFont(Path.Combine(MyFonts, "Old", "a.ttf"));
+            group.AddFont(Path.Combine(MyFonts, "Old", "a.ttf"));
+            ProfileManager.Instance.Save();
+            ProfileManager.Instance.GetProfileList().Clear();
+            MainForm form = new MainForm();
+            form.Show();
+            return form;
+        }
+
+        static LibrarianControl Librarian(MainForm form)
+        {
+            return Ui.Get<LibrarianControl>(form, "Librarian");
+        }
+
+        static TreeNode Node(MainForm form, params string[] path)
+        {
+            TreeNode node = Ui.Get<TreeView>(Librarian(form), "treeView1").Nodes[0];
+            foreach (string text in path)
+                node = node.Nodes.Cast<TreeNode>().Single(n => n.Text == text);
+            return node;
+        }
+
+        static LibrarianNode Data(MainForm form, TreeNode node)
+        {
+            return Ui.Get<Dictionary<TreeNode, LibrarianNode>>(Librarian(form), "_NodeDataLookup")[node];
+        }
+
+        static void Select(MainForm form, TreeNode node)
+        {
+            Ui.Get<TreeView>(Librarian(form), "treeView1").SelectedNode = node;
+        }
+
+        static NodeLabelEditEventArgs EditLabel(MainForm form, TreeNode node, string label)
+        {
+            if (!node.IsEditing)
+                node.BeginEdit();
+            NodeLabelEditEventArgs e = new NodeLabelEditEventArgs(node, label);
+            Ui.Call(Librarian(form), "treeView1_AfterLabelEdit", null, e);
+            return e;
+        }
+
+        [Fact]
+        public void RenamedFolderKeepsItsFontsWorking()
+        {
+            using (MainForm form = Start())
+            {
+                TreeNode folder = Node(form, "My Fonts", "Old");
+                Assert.True(EditLabel(form, folder, null).CancelEdit);
+                Assert.False(EditLabel(form, folder, "New").CancelEdit);
+                Assert.True(File.Exists(Path.Combine(MyFonts, "New", "a.ttf")));
+
+                Select(form, folder.Nodes[0]);
+                Ui.Call(Librarian(form), "PreviewFontsMenuItem_Click", null, EventArgs.Empty);
+                FontControl shown = Ui.Get<FlowLayoutPanel>(form, "FontsPanel").Controls.OfType<FontControl>().Single();
+                Assert.Equal(Path.Combine(MyFonts, "New", "a.ttf"), shown.Filename);
+            }
+        }
+
+        [Fact]
+        public void FontDroppedOnAFolderMovesWithItsFullPath()
+        {
+            using (MainForm form = Start())
+            {
+                TreeNode font = Node(form, "My Fonts", "Old", "a.ttf");
+                LibrarianNode item = Data(form, font);
+                item.Node = font;
+                TreeNode downloaded = Node(form, "My Fonts", "Downloaded Fonts");
+                Data(form, downloaded).MoveFontToThisFolder(item, Ui.Get<Dictionary<TreeNode, LibrarianNode>>(Librarian(form), "_NodeDataLookup"), downloaded);
+
+                string moved = Path.Combine(MyFonts, "Downloaded Fonts", "a.ttf");
+                Assert.True(File.Exists(moved));
+                Assert.Equal(moved, Data(form, Node(form, "My Fonts", "Downloaded Fonts", "a.ttf")).RelatedObject);
+            }
+        }
+
+        [Fact]
+        public void GroupsAreRenamedAndDeletedFromTheirMenu()
+        {
+            using (MainForm form = Start())
+            {
+                TreeNode group = Node(form, "Groups", "Twice");
+                Select(form, group);
+                Ui.Call(Librarian(form), "RenameProfileMenuItem_Click", null, EventArgs.Empty);
+                Assert.True(group.IsEditing);
+                Assert.False(EditLabel(form, group, "Once").CancelEdit);
+                Assert.Equal(new[] { "Once" }, ProfileManager.Instance.GetProfileList().Keys);
+
+                Ui.Answer(DialogResult.Yes);
+                Ui.Call(Librarian(form), "DeleteProfileMenuItem_Click", null, EventArgs.Empty);
+                Assert.Empty(Node(form, "Groups").Nodes);
+                ProfileManager.Instance.Load();
+                Assert.Empty(ProfileManager.Instance.GetProfileList());
+            }
+        }
+
+        [Fact]
+        public void RenamedGroupIsRemovedUnderItsNewName()
+        {
+            Ui.Reset();
+            Profile group = ProfileManager.Instance.AddProfile("First");
+            ProfileManager.Instance.AddProfile("Second");
+            Assert.False(ProfileManager.Instance.RenameProfile(group, "Second"));
+            Assert.True(ProfileManager.Instance.RenameProfile(group, "Renamed"));
+            ProfileManager.Instance.RemoveProfile(group);
+            Assert.Equal(new[] { "Second" }, ProfileManager.Instance.GetProfileList().Keys);
+        }
+
+        [Fact]
+        public void FontStoredTwiceInAGroupIsShownOnce()
+        {
+            using (MainForm form = Start())
+            {
+                Assert.Single(Node(form, "Groups", "Twice").Nodes);
+            }
+        }
+
+        [Fact]
+        public void FolderIsRemovedWithItsContents()
+        {
+            using (MainForm form = Start())
+            {
+                Select(form, Node(form, "My Fonts", "Old"));
+                Ui.Answer(DialogResult.Yes);
+                Ui.Call(Librarian(form), "RemoveFolderMenuItem_Click", null, EventArgs.Empty);
+                Assert.False(Directory.Exists(Path.Combine(MyFonts, "Old")));
+                Assert.Equal(new[] { "Downloaded Fonts" }, Node(form, "My Fonts").Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+    }
+}
