@@ -150,5 +150,56 @@ namespace Tests
                 Assert.Equal(new[] { "Downloaded Fonts" }, Node(form, "My Fonts").Nodes.Cast<TreeNode>().Select(n => n.Text));
             }
         }
+
+        [Fact]
+        public void GroupPreviewShowsItsFonts()
+        {
+            using (MainForm form = Start())
+            {
+                Select(form, Node(form, "Groups", "Twice"));
+                Ui.Call(Librarian(form), "BrowseProfileFonts_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "DejaVu Sans" }, Ui.Get<FlowLayoutPanel>(form, "FontsPanel").Controls.OfType<FontControl>().Select(c => c.FontName));
+            }
+        }
+
+        [Fact]
+        public void NewFolderIsUnnamedAndTakesImportedFonts()
+        {
+            using (MainForm form = Start())
+            {
+                Select(form, Node(form, "My Fonts"));
+                Ui.Call(Librarian(form), "CreateNewFolderMenuItem_Click", null, EventArgs.Empty);
+                TreeNode folder = Node(form, "My Fonts", "Unnamed1");
+                Assert.True(folder.IsEditing);
+
+                Select(form, folder);
+                Ui.FileName = Path.Combine(Ui.WindowsFonts, "DejaVuSerif.ttf");
+                Ui.Answer(DialogResult.OK);
+                Ui.Call(Librarian(form), "ImportToMyFontsMenuItem_Click", null, EventArgs.Empty);
+                Assert.True(File.Exists(Path.Combine(MyFonts, "Unnamed1", "DejaVuSerif.ttf")));
+                Assert.Equal("DejaVuSerif.ttf", folder.Nodes[0].Text);
+            }
+        }
+
+        [Fact]
+        public void RemovedFontLeavesAGroupOnlyButIsDeletedFromAFolder()
+        {
+            using (MainForm form = Start())
+            {
+                string font = Path.Combine(MyFonts, "Old", "a.ttf");
+                Select(form, Node(form, "Groups", "Twice", "a.ttf"));
+                Ui.Answer(DialogResult.Yes);
+                Ui.Call(Librarian(form), "RemoveFontMenuItem_Click", null, EventArgs.Empty);
+                Assert.True(File.Exists(font));
+                Assert.Empty(Node(form, "Groups", "Twice").Nodes);
+                Assert.Empty(ProfileManager.Instance.GetProfileList()["Twice"].FontList);
+
+                Select(form, Node(form, "My Fonts", "Old", "a.ttf"));
+                Ui.Answer(DialogResult.Yes);
+                Ui.Call(Librarian(form), "RemoveFontMenuItem_Click", null, EventArgs.Empty);
+                Assert.False(File.Exists(font));
+                Assert.Empty(Node(form, "My Fonts", "Old").Nodes);
+            }
+        }
     }
 }

@@ -42,5 +42,15 @@ namespace Tests
             Assert.Equal("RuntimeLicense", licence.GetType().Name);
             Assert.Equal(typeof(LicenceTests).GUID.ToString(), licence.LicenseKey);
         }
+
+        [Fact]
+        public void AboutFormIsSizedToItsImage()
+        {
+            Assert.Throws<ArgumentNullException>(() => new AboutForm(null));
+            using (AboutForm about = new AboutForm(new System.Drawing.Bitmap(120, 80)))
+            {
+                Assert.Equal(new System.Drawing.Size(120, 80), about.Size);
+            }
+        }
     }
 }

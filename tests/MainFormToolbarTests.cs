@@ -165,5 +165,16 @@ namespace Tests
                 server.Close();
             }
         }
+
+        [Fact]
+        public void ExportedFontIsCopiedWhereTheUserSaves()
+        {
+            using (MainForm form = ShowWindowsFonts())
+            {
+                Ui.Answer(DialogResult.OK);
+                Ui.Call(Fonts(form)[1], "ExportFont_Click", null, EventArgs.Empty);
+                Assert.Equal(File.ReadAllBytes(Fonts(form)[1].Filename), File.ReadAllBytes(Path.Combine(Ui.Home, "DejaVuSerif.ttf")));
+            }
+        }
     }
 }

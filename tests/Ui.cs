@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -25,6 +26,9 @@ namespace Tests
             return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
         }
 
+        /// <summary>A path typed into the next file dialog that is answered OK.</summary>
+        public static string FileName;
+
         /// <summary>
         /// Answers the next modal dialogs in turn with the given results; the list gets each
         /// answered dialog's title.
@@ -46,7 +50,12 @@ namespace Tests
                 answered.Add(f.Text);
                 // A file dialog takes OK only from its own button, which reads the preset name.
                 if (results[answered.Count - 1] == DialogResult.OK && f.AcceptButton != null)
+                {
+                    if (FileName != null)
+                        f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = FileName;
+                    FileName = null;
                     f.AcceptButton.PerformClick();
+                }
                 else
                     f.DialogResult = results[answered.Count - 1];
                 if (answered.Count == results.Length)

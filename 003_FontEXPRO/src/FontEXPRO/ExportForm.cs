@@ -18,7 +18,7 @@ namespace FontEXPRO
             InitializeComponent();
 
             Text = string.Format("Export {0}", fontControl.FontName);
-            TargetPath.Text = Path.GetFileName(fontControl.Filename);
+            TargetPath.Text = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), Path.GetFileName(fontControl.Filename));
         }
 
         private void Browse_Click(object sender, EventArgs e)

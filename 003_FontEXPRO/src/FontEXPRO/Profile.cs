@@ -95,9 +95,8 @@ namespace FontEXPRO
                 return false;
             }
 
-            // List.Remove drops only the first match. A font added twice is still listed once
-            // after one removal.
-            _FontList.Remove(font);
+            // A font added twice is shown once, so every copy goes.
+            _FontList.RemoveAll(f => f == font);
 
             return true;
         }
