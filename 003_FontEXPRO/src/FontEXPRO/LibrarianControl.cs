@@ -785,7 +785,15 @@ namespace FontEXPRO
             // program.
             p.StartInfo = new System.Diagnostics.ProcessStartInfo(_WindowsFontsFolder);
             p.StartInfo.UseShellExecute = true;
-            p.Start();
+            // A shell that cannot open the folder is told to the user, as other failures are.
+            try
+            {
+                p.Start();
+            }
+            catch (Exception exp)
+            {
+                MessageBox.Show(exp.Message);
+            }
         }
 
         private void CreateNewFolderMenuItem_Click(object sender, EventArgs e)
