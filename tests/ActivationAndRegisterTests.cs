@@ -30,12 +30,9 @@ namespace Tests
         [Fact]
         public void RegisterCheckBoxTicksAndUnticks()
         {
-            Ui.Reset();
-            using (MainForm form = new MainForm())
+            using (MainForm form = Ui.ShowWindowsFonts())
             {
-                form.Show();
-                Ui.Call(Ui.Get<LibrarianControl>(form, "Librarian"), "BrowseMenuItem_Click", null, EventArgs.Empty);
-                FontControl font = (FontControl)Ui.Get<FlowLayoutPanel>(form, "FontsPanel").Controls[1];
+                FontControl font = Ui.Fonts(form)[0];
                 CheckBox register = Ui.Get<CheckBox>(font, "RegisterInTable");
                 register.Checked = true;
                 register.Checked = false;

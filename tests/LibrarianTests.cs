@@ -31,14 +31,9 @@ namespace Tests
             return form;
         }
 
-        static LibrarianControl Librarian(MainForm form)
-        {
-            return Ui.Get<LibrarianControl>(form, "Librarian");
-        }
-
         static TreeNode Node(MainForm form, params string[] path)
         {
-            TreeNode node = Ui.Get<TreeView>(Librarian(form), "treeView1").Nodes[0];
+            TreeNode node = Ui.Get<TreeView>(Ui.Librarian(form), "treeView1").Nodes[0];
             foreach (string text in path)
                 node = node.Nodes.Cast<TreeNode>().Single(n => n.Text == text);
             return node;
@@ -46,12 +41,12 @@ namespace Tests
 
         static LibrarianNode Data(MainForm form, TreeNode node)
         {
-            return Ui.Get<Dictionary<TreeNode, LibrarianNode>>(Librarian(form), "_NodeDataLookup")[node];
+            return Ui.Get<Dictionary<TreeNode, LibrarianNode>>(Ui.Librarian(form), "_NodeDataLookup")[node];
         }
 
         static void Select(MainForm form, TreeNode node)
         {
-            Ui.Get<TreeView>(Librarian(form), "treeView1").SelectedNode = node;
+            Ui.Get<TreeView>(Ui.Librarian(form), "treeView1").SelectedNode = node;
         }
 
         static NodeLabelEditEventArgs EditLabel(MainForm form, TreeNode node, string label)
@@ -59,7 +54,7 @@ namespace Tests
             if (!node.IsEditing)
                 node.BeginEdit();
             NodeLabelEditEventArgs e = new NodeLabelEditEventArgs(node, label);
-            Ui.Call(Librarian(form), "treeView1_AfterLabelEdit", null, e);
+            Ui.Call(Ui.Librarian(form), "treeView1_AfterLabelEdit", null, e);
             return e;
         }
 
@@ -74,8 +69,8 @@ namespace Tests
                 Assert.True(File.Exists(Path.Combine(MyFonts, "New", "a.ttf")));
 
                 Select(form, folder.Nodes[0]);
-                Ui.Call(Librarian(form), "PreviewFontsMenuItem_Click", null, EventArgs.Empty);
-                FontControl shown = Ui.Get<FlowLayoutPanel>(form, "FontsPanel").Controls.OfType<FontControl>().Single();
+                Ui.Call(Ui.Librarian(form), "PreviewFontsMenuItem_Click", null, EventArgs.Empty);
+                FontControl shown = Ui.Fonts(form).Single();
                 Assert.Equal(Path.Combine(MyFonts, "New", "a.ttf"), shown.Filename);
             }
         }
@@ -89,7 +84,7 @@ namespace Tests
                 LibrarianNode item = Data(form, font);
                 item.Node = font;
                 TreeNode downloaded = Node(form, "My Fonts", "Downloaded Fonts");
-                Data(form, downloaded).MoveFontToThisFolder(item, Ui.Get<Dictionary<TreeNode, LibrarianNode>>(Librarian(form), "_NodeDataLookup"), downloaded);
+                Data(form, downloaded).MoveFontToThisFolder(item, Ui.Get<Dictionary<TreeNode, LibrarianNode>>(Ui.Librarian(form), "_NodeDataLookup"), downloaded);
 
                 string moved = Path.Combine(MyFonts, "Downloaded Fonts", "a.ttf");
                 Assert.True(File.Exists(moved));
@@ -104,13 +99,13 @@ namespace Tests
             {
                 TreeNode group = Node(form, "Groups", "Twice");
                 Select(form, group);
-                Ui.Call(Librarian(form), "RenameProfileMenuItem_Click", null, EventArgs.Empty);
+                Ui.Call(Ui.Librarian(form), "RenameProfileMenuItem_Click", null, EventArgs.Empty);
                 Assert.True(group.IsEditing);
                 Assert.False(EditLabel(form, group, "Once").CancelEdit);
                 Assert.Equal(new[] { "Once" }, ProfileManager.Instance.GetProfileList().Keys);
 
                 Ui.Answer(DialogResult.Yes);
-                Ui.Call(Librarian(form), "DeleteProfileMenuItem_Click", null, EventArgs.Empty);
+                Ui.Call(Ui.Librarian(form), "DeleteProfileMenuItem_Click", null, EventArgs.Empty);
                 Assert.Empty(Node(form, "Groups").Nodes);
                 ProfileManager.Instance.Load();
                 Assert.Empty(ProfileManager.Instance.GetProfileList());
@@ -145,7 +140,7 @@ namespace Tests
             {
                 Select(form, Node(form, "My Fonts", "Old"));
                 Ui.Answer(DialogResult.Yes);
-                Ui.Call(Librarian(form), "RemoveFolderMenuItem_Click", null, EventArgs.Empty);
+                Ui.Call(Ui.Librarian(form), "RemoveFolderMenuItem_Click", null, EventArgs.Empty);
                 Assert.False(Directory.Exists(Path.Combine(MyFonts, "Old")));
                 Assert.Equal(new[] { "Downloaded Fonts" }, Node(form, "My Fonts").Nodes.Cast<TreeNode>().Select(n => n.Text));
             }
@@ -157,8 +152,8 @@ namespace Tests
             using (MainForm form = Start())
             {
                 Select(form, Node(form, "Groups", "Twice"));
-                Ui.Call(Librarian(form), "BrowseProfileFonts_Click", null, EventArgs.Empty);
-                Assert.Equal(new[] { "DejaVu Sans" }, Ui.Get<FlowLayoutPanel>(form, "FontsPanel").Controls.OfType<FontControl>().Select(c => c.FontName));
+                Ui.Call(Ui.Librarian(form), "BrowseProfileFonts_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "DejaVu Sans" }, Ui.Fonts(form).Select(c => c.FontName));
             }
         }
 
@@ -168,14 +163,14 @@ namespace Tests
             using (MainForm form = Start())
             {
                 Select(form, Node(form, "My Fonts"));
-                Ui.Call(Librarian(form), "CreateNewFolderMenuItem_Click", null, EventArgs.Empty);
+                Ui.Call(Ui.Librarian(form), "CreateNewFolderMenuItem_Click", null, EventArgs.Empty);
                 TreeNode folder = Node(form, "My Fonts", "Unnamed1");
                 Assert.True(folder.IsEditing);
 
                 Select(form, folder);
                 Ui.FileName = Path.Combine(Ui.WindowsFonts, "DejaVuSerif.ttf");
                 Ui.Answer(DialogResult.OK);
-                Ui.Call(Librarian(form), "ImportToMyFontsMenuItem_Click", null, EventArgs.Empty);
+                Ui.Call(Ui.Librarian(form), "ImportToMyFontsMenuItem_Click", null, EventArgs.Empty);
                 Assert.True(File.Exists(Path.Combine(MyFonts, "Unnamed1", "DejaVuSerif.ttf")));
                 Assert.Equal("DejaVuSerif.ttf", folder.Nodes[0].Text);
             }
@@ -189,14 +184,14 @@ namespace Tests
                 string font = Path.Combine(MyFonts, "Old", "a.ttf");
                 Select(form, Node(form, "Groups", "Twice", "a.ttf"));
                 Ui.Answer(DialogResult.Yes);
-                Ui.Call(Librarian(form), "RemoveFontMenuItem_Click", null, EventArgs.Empty);
+                Ui.Call(Ui.Librarian(form), "RemoveFontMenuItem_Click", null, EventArgs.Empty);
                 Assert.True(File.Exists(font));
                 Assert.Empty(Node(form, "Groups", "Twice").Nodes);
                 Assert.Empty(ProfileManager.Instance.GetProfileList()["Twice"].FontList);
 
                 Select(form, Node(form, "My Fonts", "Old", "a.ttf"));
                 Ui.Answer(DialogResult.Yes);
-                Ui.Call(Librarian(form), "RemoveFontMenuItem_Click", null, EventArgs.Empty);
+                Ui.Call(Ui.Librarian(form), "RemoveFontMenuItem_Click", null, EventArgs.Empty);
                 Assert.False(File.Exists(font));
                 Assert.Empty(Node(form, "My Fonts", "Old").Nodes);
             }

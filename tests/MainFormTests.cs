@@ -22,7 +22,7 @@ namespace Tests
             using (MainForm form = new MainForm())
             {
                 form.Show();
-                TreeNode computer = Ui.Get<TreeView>(Ui.Get<LibrarianControl>(form, "Librarian"), "treeView1").Nodes[0];
+                TreeNode computer = Ui.Get<TreeView>(Ui.Librarian(form), "treeView1").Nodes[0];
                 Assert.Equal("My Computer", computer.Text);
                 Assert.Equal(new[] { "My Fonts", "Windows Fonts", "Groups" }, computer.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal("Downloaded Fonts", computer.Nodes[0].Nodes[0].Text);
@@ -38,10 +38,10 @@ namespace Tests
             using (MainForm form = new MainForm())
             {
                 form.Show();
-                Ui.Call(Ui.Get<LibrarianControl>(form, "Librarian"), "BrowseMenuItem_Click", null, EventArgs.Empty);
+                Ui.Call(Ui.Librarian(form), "BrowseMenuItem_Click", null, EventArgs.Empty);
 
                 Assert.Equal(new[] { "[D]", "DejaVu Sans", "DejaVu Serif" }, Shown(form));
-                FontControl serif = Ui.Get<FlowLayoutPanel>(form, "FontsPanel").Controls.OfType<FontControl>().Last();
+                FontControl serif = Ui.Fonts(form).Last();
                 Assert.Equal("DejaVu Serif", Ui.Get<Label>(serif, "Preview").Font.Name);
             }
         }

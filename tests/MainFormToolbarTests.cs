@@ -13,20 +13,6 @@ namespace Tests
 {
     public class MainFormToolbarTests
     {
-        static MainForm ShowWindowsFonts()
-        {
-            Ui.Reset();
-            MainForm form = new MainForm();
-            form.Show();
-            Ui.Call(Ui.Get<LibrarianControl>(form, "Librarian"), "BrowseMenuItem_Click", null, EventArgs.Empty);
-            return form;
-        }
-
-        static FontControl[] Fonts(MainForm form)
-        {
-            return Ui.Get<FlowLayoutPanel>(form, "FontsPanel").Controls.OfType<FontControl>().ToArray();
-        }
-
         static string DownloadedFonts
         {
             get { return Path.Combine(Ui.Home, "My Fonts", "Downloaded Fonts"); }
@@ -47,42 +33,42 @@ namespace Tests
         [Fact]
         public void PreviewTextGoesToEveryFontAndEmptyTextGivesTheDefault()
         {
-            using (MainForm form = ShowWindowsFonts())
+            using (MainForm form = Ui.ShowWindowsFonts())
             {
                 TextBox box = Ui.Get<TextBox>(form, "PreviewTextBox");
-                string sample = Fonts(form)[0].PreviewText;
+                string sample = Ui.Fonts(form)[0].PreviewText;
                 box.Text = "Quick fox";
-                Assert.All(Fonts(form), c => Assert.Equal("Quick fox", c.PreviewText));
-                Ui.Call(Ui.Get<LibrarianControl>(form, "Librarian"), "BrowseMenuItem_Click", null, EventArgs.Empty);
-                Assert.All(Fonts(form), c => Assert.Equal("Quick fox", c.PreviewText));
+                Assert.All(Ui.Fonts(form), c => Assert.Equal("Quick fox", c.PreviewText));
+                Ui.Call(Ui.Librarian(form), "BrowseMenuItem_Click", null, EventArgs.Empty);
+                Assert.All(Ui.Fonts(form), c => Assert.Equal("Quick fox", c.PreviewText));
                 box.Text = "";
-                Assert.All(Fonts(form), c => Assert.Equal(sample, c.PreviewText));
+                Assert.All(Ui.Fonts(form), c => Assert.Equal(sample, c.PreviewText));
             }
         }
 
         [Fact]
         public void FileNamesToggleOnAndOff()
         {
-            using (MainForm form = ShowWindowsFonts())
+            using (MainForm form = Ui.ShowWindowsFonts())
             {
                 CheckBox button = Ui.Get<CheckBox>(form, "ShowFilenamesButton");
                 button.Checked = !button.Checked;
-                Assert.Equal("DejaVu Serif (DejaVuSerif.ttf)", Ui.Get<GroupBox>(Fonts(form)[1], "NameOfFont").Text);
+                Assert.Equal("DejaVu Serif (DejaVuSerif.ttf)", Ui.Get<GroupBox>(Ui.Fonts(form)[1], "NameOfFont").Text);
                 button.Checked = !button.Checked;
-                Assert.Equal("DejaVu Serif", Ui.Get<GroupBox>(Fonts(form)[1], "NameOfFont").Text);
+                Assert.Equal("DejaVu Serif", Ui.Get<GroupBox>(Ui.Fonts(form)[1], "NameOfFont").Text);
             }
         }
 
         [Fact]
         public void ChosenColourIsDrawnInEveryPreview()
         {
-            using (MainForm form = ShowWindowsFonts())
+            using (MainForm form = Ui.ShowWindowsFonts())
             {
                 Ui.Get<ColorDialog>(form, "colorDialog1").Color = Color.Red;
                 Ui.Answer(DialogResult.OK);
                 Ui.Get<Button>(form, "ColorButton").PerformClick();
 
-                foreach (FontControl control in Fonts(form))
+                foreach (FontControl control in Ui.Fonts(form))
                 {
                     Label preview = Ui.Get<Label>(control, "Preview");
                     // An installed font: Mono's libgdiplus may draw nothing for a private one.
@@ -101,18 +87,18 @@ namespace Tests
         [Fact]
         public void DoubleClickedPreviewIsShownAlone()
         {
-            using (MainForm form = ShowWindowsFonts())
+            using (MainForm form = Ui.ShowWindowsFonts())
             {
-                Ui.Call(Fonts(form)[1], "Preview_DoubleClick", null, EventArgs.Empty);
+                Ui.Call(Ui.Fonts(form)[1], "Preview_DoubleClick", null, EventArgs.Empty);
                 Application.DoEvents();
-                Assert.Equal(new[] { "DejaVu Serif" }, Fonts(form).Select(c => c.FontName));
+                Assert.Equal(new[] { "DejaVu Serif" }, Ui.Fonts(form).Select(c => c.FontName));
             }
         }
 
         [Fact]
         public void PackagesImportAfterAcceptAndLeaveNothingAfterDecline()
         {
-            using (MainForm form = ShowWindowsFonts())
+            using (MainForm form = Ui.ShowWindowsFonts())
             {
                 OpenFileDialog dialog = Ui.Get<OpenFileDialog>(form, "openPackageDialog");
                 dialog.FileName = MakePackage();
@@ -145,7 +131,7 @@ namespace Tests
             int tempFiles = Directory.GetFiles(Path.GetTempPath()).Length;
             try
             {
-                using (MainForm form = ShowWindowsFonts())
+                using (MainForm form = Ui.ShowWindowsFonts())
                 {
                     Ui.Get<TextBox>(form, "UrlTextBox").Text = "http://localhost:8732/package.zip";
                     Ui.Answer(DialogResult.OK);
@@ -169,11 +155,11 @@ namespace Tests
         [Fact]
         public void ExportedFontIsCopiedWhereTheUserSaves()
         {
-            using (MainForm form = ShowWindowsFonts())
+            using (MainForm form = Ui.ShowWindowsFonts())
             {
                 Ui.Answer(DialogResult.OK);
-                Ui.Call(Fonts(form)[1], "ExportFont_Click", null, EventArgs.Empty);
-                Assert.Equal(File.ReadAllBytes(Fonts(form)[1].Filename), File.ReadAllBytes(Path.Combine(Ui.Home, "DejaVuSerif.ttf")));
+                Ui.Call(Ui.Fonts(form)[1], "ExportFont_Click", null, EventArgs.Empty);
+                Assert.Equal(File.ReadAllBytes(Ui.Fonts(form)[1].Filename), File.ReadAllBytes(Path.Combine(Ui.Home, "DejaVuSerif.ttf")));
             }
         }
     }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using FontEXPRO;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -63,6 +64,26 @@ namespace Tests
             };
             t.Start();
             return answered;
+        }
+
+        public static LibrarianControl Librarian(MainForm form)
+        {
+            return Get<LibrarianControl>(form, "Librarian");
+        }
+
+        public static FontControl[] Fonts(MainForm form)
+        {
+            return Get<FlowLayoutPanel>(form, "FontsPanel").Controls.OfType<FontControl>().ToArray();
+        }
+
+        /// <summary>A fresh home, then the window with Windows Fonts previewed.</summary>
+        public static MainForm ShowWindowsFonts()
+        {
+            Reset();
+            MainForm form = new MainForm();
+            form.Show();
+            Call(Librarian(form), "BrowseMenuItem_Click", null, EventArgs.Empty);
+            return form;
         }
 
         public static string Home
