@@ -67,6 +67,12 @@ namespace Tests
                 Assert.True(EditLabel(form, folder, null).CancelEdit);
                 Assert.False(EditLabel(form, folder, "New").CancelEdit);
                 Assert.True(File.Exists(Path.Combine(MyFonts, "New", "a.ttf")));
+                Assert.Equal("New", Data(form, folder).Name);
+
+                // A name already in use is refused: the message is shown and the old label stays.
+                Ui.Answer(DialogResult.OK);
+                Assert.True(EditLabel(form, folder, "Downloaded Fonts").CancelEdit);
+                Assert.True(Directory.Exists(Path.Combine(MyFonts, "New")));
 
                 Select(form, folder.Nodes[0]);
                 Ui.Call(Ui.Librarian(form), "PreviewFontsMenuItem_Click", null, EventArgs.Empty);

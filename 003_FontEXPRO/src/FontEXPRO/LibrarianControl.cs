@@ -1017,11 +1017,12 @@ namespace FontEXPRO
             {
                 Directory.Move((string)data.RelatedObject, folderNewPath);
                 MoveNodePaths(node, (string)data.RelatedObject, folderNewPath);
-                data.RelatedObject = folderNewPath;
+                _NodeDataLookup[node] = new LibrarianNode(newName, data.NodeType, folderNewPath, data.RelatedMenuStrip);
             }
             catch (Exception exp)
             {
                 MessageBox.Show(exp.Message);
+                return false;
             }
 
             return true;
