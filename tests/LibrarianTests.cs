@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -95,6 +96,30 @@ namespace Tests
                 string moved = Path.Combine(MyFonts, "Downloaded Fonts", "a.ttf");
                 Assert.True(File.Exists(moved));
                 Assert.Equal(moved, Data(form, Node(form, "My Fonts", "Downloaded Fonts", "a.ttf")).RelatedObject);
+            }
+        }
+
+        static DragEventArgs DropOn(MainForm form, TreeNode node, IDataObject data)
+        {
+            Point p = Ui.Get<TreeView>(Ui.Librarian(form), "treeView1").PointToScreen(new Point(node.Bounds.X + 2, node.Bounds.Y + 2));
+            return new DragEventArgs(data, 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.Move);
+        }
+
+        [Fact]
+        public void MyComputerAndDataFromOutsideTheTreeAreNeitherDraggedNorDropped()
+        {
+            using (MainForm form = Start())
+            {
+                TreeNode root = Node(form);
+                Ui.Call(Ui.Librarian(form), "treeView1_ItemDrag", null, new ItemDragEventArgs(MouseButtons.Left, root));
+
+                TreeNode font = Node(form, "My Fonts", "Old", "a.ttf");
+                LibrarianNode item = Data(form, font);
+                item.Node = font;
+                Ui.Call(Ui.Librarian(form), "treeView1_DragDrop", null, DropOn(form, root, new DataObject(item)));
+                Ui.Call(Ui.Librarian(form), "treeView1_DragDrop", null, DropOn(form, Node(form, "My Fonts"), new DataObject(DataFormats.Text, "a.ttf")));
+                Assert.True(File.Exists(Path.Combine(MyFonts, "Old", "a.ttf")));
+                Assert.Same(font, Node(form, "My Fonts", "Old", "a.ttf"));
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.IO.Compression;
@@ -89,7 +90,10 @@ namespace Tests
         {
             using (MainForm form = Ui.ShowWindowsFonts())
             {
+                // Mono here cannot open the font through the shell, which is told to the user.
+                List<string> answered = Ui.Answer(DialogResult.OK);
                 Ui.Call(Ui.Fonts(form)[1], "Preview_DoubleClick", null, EventArgs.Empty);
+                Assert.Single(answered);
                 Application.DoEvents();
                 Assert.Equal(new[] { "DejaVu Serif" }, Ui.Fonts(form).Select(c => c.FontName));
             }
@@ -110,6 +114,12 @@ namespace Tests
                 Ui.Get<Button>(form, "ImportPackageButton").PerformClick();
                 Assert.True(File.Exists(Path.Combine(DownloadedFonts, "fonts", "a.ttf")));
                 Assert.True(File.Exists(Path.Combine(DownloadedFonts, "fonts", "b.ttf")));
+
+                // A file that is no zip archive is told to the user, and the window stays.
+                dialog.FileName = Path.Combine(Ui.WindowsFonts, "DejaVuSans.ttf");
+                List<string> answered = Ui.Answer(DialogResult.OK, DialogResult.OK);
+                Ui.Get<Button>(form, "ImportPackageButton").PerformClick();
+                Assert.Equal("Import package", answered[1]);
             }
         }
 

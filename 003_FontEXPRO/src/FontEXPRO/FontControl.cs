@@ -67,8 +67,11 @@ namespace FontEXPRO
                     _PreviewText = "No styles available.";
                 }
             }
-            catch (Exception)
+            catch (Exception exp)
             {
+                // A font that cannot be created shows why in place of the sample text.
+                _StylePresent = false;
+                _PreviewText = exp.Message;
             }
             Singleton<TraceFile>.Instance.Leave("FontControl");
         }
@@ -141,9 +144,9 @@ namespace FontEXPRO
                 p.StartInfo.UseShellExecute = true;
                 p.Start();
             }
-            catch (Exception)
+            catch (Exception exp)
             {
-
+                MessageBox.Show(exp.Message);
             }
             if (PreviewFont != null)
                 PreviewFont(this);
@@ -180,7 +183,8 @@ namespace FontEXPRO
             e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 
             Graphics g = e.Graphics;
-            g.DrawString(_PreviewText, Preview.Font, new SolidBrush(Preview.ForeColor), 5, 5);
+            using (SolidBrush brush = new SolidBrush(Preview.ForeColor))
+                g.DrawString(_PreviewText, Preview.Font, brush, 5, 5);
         }
 
         public FontControl Clone()

@@ -456,10 +456,18 @@ namespace FontEXPRO
         public string DownloadPackageFromUrl(string url)
         {
             // GetTempFileName already creates an empty file, which DownloadFile then overwrites.
-            // The caller owns the returned file and must delete it.
+            // The caller owns the returned file and must delete it; a failed download deletes it here.
             string sTempFilename = Path.GetTempFileName();
-            WebClient webclient = new WebClient();
-            webclient.DownloadFile(url, sTempFilename);
+            try
+            {
+                using (WebClient webclient = new WebClient())
+                    webclient.DownloadFile(url, sTempFilename);
+            }
+            catch
+            {
+                File.Delete(sTempFilename);
+                throw;
+            }
             return sTempFilename;
         }
 
@@ -477,87 +485,98 @@ namespace FontEXPRO
             FileStream fileStreamIn = new FileStream(filename, FileMode.Open, FileAccess.Read);
             ZipInputStream zipInStream = new ZipInputStream(fileStreamIn);
             ZipEntry entry;
-            while ((entry = zipInStream.GetNextEntry()) != null)
+            // The streams are closed however the loop ends: a licence rejected, or a corrupt
+            // archive or failed write that throws.
+            FileStream streamWriter = null;
+            try
             {
-                // To guarantee order, first extract all fonts 
-                // get file name from package
-                string directoryName = Path.GetDirectoryName(entry.Name);
-                // Directory entries have a name ending in a separator, so fileName is empty and
-                // they are skipped.
-                string fileName = Path.GetFileName(entry.Name);
-                // check if target dir exsits
-                if (!Directory.Exists(_DownloadedFontsFolder))
+                while ((entry = zipInStream.GetNextEntry()) != null)
                 {
-                    Directory.CreateDirectory(_DownloadedFontsFolder);
-                }
-                if (fileName != String.Empty)
-                {
-                    // entry.Name may contain subfolders, which Path.Combine keeps. A rooted entry
-                    // name makes Path.Combine return that name unchanged, and the next check then
-                    // rejects it.
-                    string fullPath = Path.Combine(_DownloadedFontsFolder, entry.Name);
-                    // entries that would end up outside the target dir are skipped
-                    if (!IsInsideFolder(_DownloadedFontsFolder, fullPath))
+                    // To guarantee order, first extract all fonts 
+                    // get file name from package
+                    string directoryName = Path.GetDirectoryName(entry.Name);
+                    // Directory entries have a name ending in a separator, so fileName is empty and
+                    // they are skipped.
+                    string fileName = Path.GetFileName(entry.Name);
+                    // check if target dir exsits
+                    if (!Directory.Exists(_DownloadedFontsFolder))
                     {
-                        // For example, "../x.ttf" resolves to the parent of the target folder and
-                        // is skipped without being extracted.
-                        continue;
+                        Directory.CreateDirectory(_DownloadedFontsFolder);
                     }
-                    Directory.CreateDirectory(Path.Combine(_DownloadedFontsFolder, directoryName));
-                    // this will overwrite exsiting files
-                    FileStream streamWriter = File.Create(fullPath);
-                    int size = 2048;
-                    byte[] data = new byte[2048];
-                    while (true)
+                    if (fileName != String.Empty)
                     {
-                        // Read returns 0 at the end of the current entry, not at the end of the
-                        // archive, so this loop copies exactly one entry.
-                        size = zipInStream.Read(data, 0, data.Length);
-                        if (size > 0)
+                        // entry.Name may contain subfolders, which Path.Combine keeps. A rooted entry
+                        // name makes Path.Combine return that name unchanged, and the next check then
+                        // rejects it.
+                        string fullPath = Path.Combine(_DownloadedFontsFolder, entry.Name);
+                        // entries that would end up outside the target dir are skipped
+                        if (!IsInsideFolder(_DownloadedFontsFolder, fullPath))
                         {
-                            streamWriter.Write(data, 0, size);
+                            // For example, "../x.ttf" resolves to the parent of the target folder and
+                            // is skipped without being extracted.
+                            continue;
                         }
-                        else
+                        Directory.CreateDirectory(Path.Combine(_DownloadedFontsFolder, directoryName));
+                        // this will overwrite exsiting files
+                        streamWriter = File.Create(fullPath);
+                        int size = 2048;
+                        byte[] data = new byte[2048];
+                        while (true)
                         {
-                            break;
-                        }
-                    }
-                    streamWriter.Close();
-                    // add the path to the queue
-                    extractedfiles.Enqueue(fullPath);
-                    // The whole entry name is compared, so a readme inside a subfolder does not
-                    // open the dialog. The readme has already been extracted and queued at this
-                    // point. It is deleted on rejection and otherwise added to the tree like any
-                    // other file.
-                    if (entry.Name.ToLower() == "read_me.txt" || entry.Name.ToLower() == "readme.txt")
-                    {
-                        LicenceAgreementForm frm = new LicenceAgreementForm(fullPath);
-                        if (frm.ShowDialog() == DialogResult.Cancel)
-                        {
-                            zipInStream.Close();
-                            fileStreamIn.Close();
-                            // Deletes everything extracted so far, including files from before the
-                            // readme. A failure on one file does not stop the others.
-                            while (extractedfiles.Count > 0)
+                            // Read returns 0 at the end of the current entry, not at the end of the
+                            // archive, so this loop copies exactly one entry.
+                            size = zipInStream.Read(data, 0, data.Length);
+                            if (size > 0)
                             {
-                                String next = extractedfiles.Dequeue();
-                                try
-                                {
-                                    File.Delete(next);
-                                }
-                                catch (Exception e)
-                                {
-                                    // Ooops.. The file was already deleted
-                                }
+                                streamWriter.Write(data, 0, size);
                             }
-                            // On rejection nothing is added to the tree.
-                            return; // aborted due to  rejecting licence
+                            else
+                            {
+                                break;
+                            }
+                        }
+                        streamWriter.Close();
+                        // add the path to the queue
+                        extractedfiles.Enqueue(fullPath);
+                        // The whole entry name is compared, so a readme inside a subfolder does not
+                        // open the dialog. The readme has already been extracted and queued at this
+                        // point. It is deleted on rejection and otherwise added to the tree like any
+                        // other file.
+                        if (entry.Name.ToLower() == "read_me.txt" || entry.Name.ToLower() == "readme.txt")
+                        {
+                            LicenceAgreementForm frm = new LicenceAgreementForm(fullPath);
+                            if (frm.ShowDialog() == DialogResult.Cancel)
+                            {
+                                zipInStream.Close();
+                                fileStreamIn.Close();
+                                // Deletes everything extracted so far, including files from before the
+                                // readme. A failure on one file does not stop the others.
+                                while (extractedfiles.Count > 0)
+                                {
+                                    String next = extractedfiles.Dequeue();
+                                    try
+                                    {
+                                        File.Delete(next);
+                                    }
+                                    catch (Exception e)
+                                    {
+                                        // Ooops.. The file was already deleted
+                                    }
+                                }
+                                // On rejection nothing is added to the tree.
+                                return; // aborted due to  rejecting licence
+                            }
                         }
                     }
                 }
             }
-            zipInStream.Close();
-            fileStreamIn.Close();
+            finally
+            {
+                if (streamWriter != null)
+                    streamWriter.Close();
+                zipInStream.Close();
+                fileStreamIn.Close();
+            }
             // process the add to control here so there are no performance related issues
             // In some cases, the DownloadedFonts should NOT be added to control yet
             // so let this process fall outside the previous loop statement
@@ -926,7 +945,7 @@ namespace FontEXPRO
             // "C:\F\a.ttf".
             string filename = Path.Combine((string)dataParent.RelatedObject, (string)data.RelatedObject);
 
-            // If the delete fails, the node and its entry are kept and no message is shown.
+            // If the delete fails, the node and its entry are kept and the message is shown.
             try
             {
                 File.Delete(filename);
@@ -935,6 +954,7 @@ namespace FontEXPRO
             }
             catch (Exception exp)
             {
+                MessageBox.Show(exp.Message);
             }
 
         }
@@ -1046,6 +1066,9 @@ namespace FontEXPRO
         private void treeView1_ItemDrag(object sender, ItemDragEventArgs e)
         {
             // Only begin drag and drop if the node data context is for a font..
+            // Nodes without an entry, such as My Computer, are not dragged.
+            if (!_NodeDataLookup.ContainsKey((TreeNode)e.Item))
+                return;
 
             LibrarianNode data = _NodeDataLookup[(TreeNode)e.Item];
             // Only user fonts start a drag. Windows fonts, folders and groups do not.
@@ -1079,8 +1102,12 @@ namespace FontEXPRO
             {
                 item = (LibrarianNode)e.Data.GetData("FontEXPRO.LibrarianNode");
             }
+            // Data dragged in from outside the tree holds no font node.
+            if (item == null)
+                return;
             TreeNode node = treeView1.GetNodeAt(treeView1.PointToClient(new Point(e.X, e.Y)));
-            if (node == null)
+            // Nodes without an entry, such as My Computer, take no drop.
+            if (node == null || !_NodeDataLookup.ContainsKey(node))
                 return;
 
             LibrarianNode data = _NodeDataLookup[node];

@@ -79,16 +79,22 @@ namespace FontEXPRO
             FileStream stream = new FileStream(fullFilename, FileMode.Open, FileAccess.Read, FileShare.None);
             BinaryReader reader = new BinaryReader(stream);
 
-            int count = reader.ReadInt32();
-            for (int i = 0; i < count; i++)
+            // A read that throws on a truncated file still closes it, so later saves can open it.
+            try
             {
-                Profile pte = new Profile(string.Empty);
-                pte.Load(reader);
-                AddProfile(pte);
+                int count = reader.ReadInt32();
+                for (int i = 0; i < count; i++)
+                {
+                    Profile pte = new Profile(string.Empty);
+                    pte.Load(reader);
+                    AddProfile(pte);
+                }
             }
-
-            reader.Close();
-            stream.Close();
+            finally
+            {
+                reader.Close();
+                stream.Close();
+            }
 
             return true;
         }

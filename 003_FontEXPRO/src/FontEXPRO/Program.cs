@@ -17,9 +17,9 @@ namespace FontEXPRO
                 Application.SetCompatibleTextRenderingDefault(false);
                 Application.Run(new MainForm());
             }
-            catch (Exception)
+            catch (Exception exp)
             {
-
+                MessageBox.Show(exp.Message);
             }
         }
     }
