@@ -96,12 +96,14 @@ namespace Fusion.Controls
         {
             if (Focused)
             {
-                // ClipRectangle is only the invalidated region, so this outline can cover part of
-                // the control.
-                e.Graphics.DrawRectangle(new System.Drawing.Pen(System.Drawing.Color.FromArgb(255, 151, 0), 1), e.ClipRectangle);
+                // The outline follows the control, not ClipRectangle, which is only the invalidated
+                // region.
+                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(255, 151, 0), 1))
+                    e.Graphics.DrawRectangle(pen, ClientRectangle);
             }
 
-            e.Graphics.DrawString(DesignerName, Font, new System.Drawing.SolidBrush(System.Drawing.Color.White), 5, 30);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.White))
+                e.Graphics.DrawString(DesignerName, Font, brush, 5, 30);
         }
 
         private void DesignerControl_MouseDown(object sender, MouseEventArgs e)

@@ -145,17 +145,21 @@ namespace Fusion.Controls
             if (_UpdateCharWidths)
             {
                 CalculateCharacterWidths(g);
-                _UpdateCharWidths = false;
+                // Without a heading font the list is empty, so it is measured again on the next
+                // paint, once the font below exists.
+                _UpdateCharWidths = _Font == null;
             }
 
             // Background
-            g.FillRectangle(new SolidBrush(BackColor), ClientRectangle);
+            using (SolidBrush brush = new SolidBrush(BackColor))
+                g.FillRectangle(brush, ClientRectangle);
 
             // White area
             int height = ClientRectangle.Height - 38;
             // At the 48 px minimum height the box is 10 px tall, which gives a 6.4 pt font.
             _rcEditableTextArea = new Rectangle(_EditableAreaTopLeftPosition.X, _EditableAreaTopLeftPosition.Y, ClientRectangle.Width - 24, height);
-            g.FillRectangle(new SolidBrush(Color.White), _rcEditableTextArea);
+            using (SolidBrush brush = new SolidBrush(Color.White))
+                g.FillRectangle(brush, _rcEditableTextArea);
 
             // Font
             float fontHeight = _rcEditableTextArea.Height * Scaler;
@@ -172,7 +176,8 @@ namespace Fusion.Controls
                 g.SetClip(_rcEditableTextArea);
 
                 // Text
-                g.DrawString(Text, _Font, new SolidBrush(Color.Black), _EditableAreaTopLeftPosition.X, _EditableAreaTopLeftPosition.Y);
+                using (SolidBrush brush = new SolidBrush(Color.Black))
+                    g.DrawString(Text, _Font, brush, _EditableAreaTopLeftPosition.X, _EditableAreaTopLeftPosition.Y);
 
                 if (_MouseDown)
                 {
@@ -197,15 +202,18 @@ namespace Fusion.Controls
                     string sfirst = string.Empty;
                     string smid = string.Empty;
 
-                    // Start plus length must not exceed Text.Length, or Substring throws.
-                    if (_TextSelectedStart > 0)
+                    // Start and length are set apart, and Text may have been made shorter since,
+                    // so both are cut to the current Text.
+                    int start = Math.Min(_TextSelectedStart, Text.Length);
+                    int len = Math.Min(_TextSelectedLen, Text.Length - start);
+                    if (start > 0)
                     {
-                        sfirst = Text.Substring(0, _TextSelectedStart);
+                        sfirst = Text.Substring(0, start);
                     }
 
-                    if (_TextSelectedLen > 0)
+                    if (len > 0)
                     {
-                        smid = Text.Substring(_TextSelectedStart, _TextSelectedLen);
+                        smid = Text.Substring(start, len);
                     }
 
                     SizeF first = g.MeasureString(sfirst, _Font);
@@ -239,9 +247,13 @@ namespace Fusion.Controls
 
             System.Drawing.Drawing2D.GraphicsPath graphicsPath = Utility.Graphics.RoundedRectangle.Create(_rcEditableTextArea, 7);
             g.DrawPath(p, graphicsPath);
+            graphicsPath.Dispose();
+            p.Dispose();
 
             // Sits in the strip below the box: 38 px = 10 above the box plus 28 below it.
-            g.DrawString(SmallText, new Font("Arial", 8.0f), new SolidBrush(Color.FromArgb(128, 128, 128)), _EditableAreaTopLeftPosition.X, ClientRectangle.Height - 24);
+            using (Font font = new Font("Arial", 8.0f))
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(128, 128, 128)))
+                g.DrawString(SmallText, font, brush, _EditableAreaTopLeftPosition.X, ClientRectangle.Height - 24);
         }
 
         /// <summary>
@@ -258,7 +270,11 @@ namespace Fusion.Controls
             float fontHeight = _rcEditableTextArea.Height * Scaler;
             if (fontHeight >= 1.0f)
             {
+                if (_Font != null)
+                    _Font.Dispose();
                 _Font = new Font("Times New Roman", fontHeight);
+                // The widths were measured with the old font.
+                _UpdateCharWidths = true;
             }
             base.OnSizeChanged(e);
         }

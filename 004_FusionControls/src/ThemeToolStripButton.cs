@@ -36,30 +36,35 @@ namespace Fusion.Controls {
 				return;
 			}
 
-			Rectangle r = e.ClipRectangle;
-			// Shrinks by one pixel so the right and bottom border edges fall inside the clip area;
-			// a 24x22 area puts the border on columns 0 to 23. Restored below before the image and
+			// The whole button is laid out, not ClipRectangle, which may be only a part of it.
+			Rectangle r = new Rectangle(Point.Empty, this.Size);
+			// Shrinks by one pixel so the right and bottom border edges fall inside the button;
+			// a 24x22 button puts the border on columns 0 to 23. Restored below before the image and
 			// text are placed.
 			r.Width--;
 			r.Height--;
 
 			if (_HoverOver) {
-				e.Graphics.FillRectangle(new Drawing2D.LinearGradientBrush(r, ThemeManager.Instance.CurrentTheme.BackColorHover, ThemeManager.Instance.CurrentTheme.BackColorBottomHover, 90), r);
+				using (Drawing2D.LinearGradientBrush brush = new Drawing2D.LinearGradientBrush(r, ThemeManager.Instance.CurrentTheme.BackColorHover, ThemeManager.Instance.CurrentTheme.BackColorBottomHover, 90))
+					e.Graphics.FillRectangle(brush, r);
 
 				e.Graphics.SmoothingMode = Drawing2D.SmoothingMode.AntiAlias;
-				Drawing2D.GraphicsPath gp = RoundedRectangle.Create(r, 2);
-				e.Graphics.DrawPath(new Pen(ThemeManager.Instance.CurrentTheme.BorderColorHover), gp);
+				using (Drawing2D.GraphicsPath gp = RoundedRectangle.Create(r, 2))
+				using (Pen pen = new Pen(ThemeManager.Instance.CurrentTheme.BorderColorHover))
+					e.Graphics.DrawPath(pen, gp);
 				e.Graphics.SmoothingMode = Drawing2D.SmoothingMode.Default;
 			} else {
 				// A gradient brush over a rectangle with zero width or height throws, so the fill
 				// is skipped for an empty area.
 				if (r.Width != 0 && r.Height != 0) {
-					e.Graphics.FillRectangle(new Drawing2D.LinearGradientBrush(r, ThemeManager.Instance.CurrentTheme.BackColor, ThemeManager.Instance.CurrentTheme.BackColorBottom, 90), r);
+					using (Drawing2D.LinearGradientBrush brush = new Drawing2D.LinearGradientBrush(r, ThemeManager.Instance.CurrentTheme.BackColor, ThemeManager.Instance.CurrentTheme.BackColorBottom, 90))
+						e.Graphics.FillRectangle(brush, r);
 				}
 
 				e.Graphics.SmoothingMode = Drawing2D.SmoothingMode.AntiAlias;
-				Drawing2D.GraphicsPath gp = RoundedRectangle.Create(r, 2);
-				e.Graphics.DrawPath(new Pen(ThemeManager.Instance.CurrentTheme.BorderColor), gp);
+				using (Drawing2D.GraphicsPath gp = RoundedRectangle.Create(r, 2))
+				using (Pen pen = new Pen(ThemeManager.Instance.CurrentTheme.BorderColor))
+					e.Graphics.DrawPath(pen, gp);
 				e.Graphics.SmoothingMode = Drawing2D.SmoothingMode.Default;
 			}
 
@@ -104,10 +109,12 @@ namespace Fusion.Controls {
 
 			// The shadow is drawn first, one pixel down and right, so the text covers it.
 			if (shadow) {
-				g.DrawString(text, font, new SolidBrush(shadowColor), x + 1, y + 1);
+				using (SolidBrush brush = new SolidBrush(shadowColor))
+					g.DrawString(text, font, brush, x + 1, y + 1);
 			}
 
-			g.DrawString(text, font, new SolidBrush(color), x, y);
+			using (SolidBrush brush = new SolidBrush(color))
+				g.DrawString(text, font, brush, x, y);
 		}
 
 		private static void DrawImage(Graphics g, Rectangle rc, Padding padding, Icon icon, ContentAlignment align) {

@@ -28,10 +28,10 @@ namespace Fusion.Controls
 
             // The 90° gradient runs from BackColor at the top to BackColorBottom across the clip
             // rectangle only.
-            e.Graphics.FillRectangle(new LinearGradientBrush(e.ClipRectangle,
+            using (LinearGradientBrush brush = new LinearGradientBrush(e.ClipRectangle,
                 ThemeManager.Instance.CurrentTheme.BackColor,
-                ThemeManager.Instance.CurrentTheme.BackColorBottom, 90),
-                e.ClipRectangle);
+                ThemeManager.Instance.CurrentTheme.BackColorBottom, 90))
+                e.Graphics.FillRectangle(brush, e.ClipRectangle);
         }
 
         /// <summary>
@@ -44,8 +44,8 @@ namespace Fusion.Controls
                 return;
             }
 
-            e.Graphics.FillRectangle(new SolidBrush(ThemeManager.Instance.CurrentTheme.BackColorBottom),
-                e.ClipRectangle);
+            using (SolidBrush brush = new SolidBrush(ThemeManager.Instance.CurrentTheme.BackColorBottom))
+                e.Graphics.FillRectangle(brush, e.ClipRectangle);
         }
     }
 }
